@@ -14,6 +14,7 @@ login() {
  curl -s -b $j -c $j $u/ExecutiveLogin.aspx --data-urlencode __VIEWSTATE="$(v __VIEWSTATE)" --data-urlencode __EVENTVALIDATION="$(v __EVENTVALIDATION)" -d txtUserName=jsmith -d txtPassword=$1 -d btnLogin=Login
 }
 check "signed out" "Location: /ExecutiveLogin.aspx" "$(curl -sI $u/ContactDetails.aspx)"
+check "signed out gets no page" "^0$" "$(curl -s $u/ContactDetails.aspx | grep -c form)"
 check "forged ticket" "Location: /ExecutiveLogin.aspx" "$(curl -sI -b .MONOAUTH=AAAA $u/ContactDetails.aspx)"
 check "wrong password" "Invalid user name or password." "$(login bad)"
 login secret >/dev/null

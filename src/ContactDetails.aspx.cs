@@ -42,6 +42,8 @@ public partial class ContactDetails : System.Web.UI.Page
                     // Passing false lets the rest of the request run instead of throwing
                     // ThreadAbortException, which the catch block would otherwise swallow.
                     Response.Redirect("ExecutiveLogin.aspx", false);
+                    // Hiding the page keeps its content out of the redirect's response.
+                    Visible = false;
                 }
             }
             #endregion
