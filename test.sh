@@ -15,6 +15,7 @@ login() {
 }
 check "signed out" "Location: /ExecutiveLogin.aspx" "$(curl -sI $u/ContactDetails.aspx)"
 check "signed out gets no page" "^0$" "$(curl -s $u/ContactDetails.aspx | grep -c form)"
+check "signed-out postback" "Location: /ExecutiveLogin.aspx" "$(curl -si $u/ContactDetails.aspx -d __VIEWSTATE=)"
 check "forged ticket" "Location: /ExecutiveLogin.aspx" "$(curl -sI -b .MONOAUTH=AAAA $u/ContactDetails.aspx)"
 check "wrong password" "Invalid user name or password." "$(login bad)"
 login secret >/dev/null

@@ -14,9 +14,8 @@ public partial class ContactDetails : System.Web.UI.Page
         {
             #region "CheckSession"
 
-            // Only the first request fills the fields; on postbacks they keep their values through
+            // Every request, postbacks too, checks the sign-in and fills the fields from the ticket, not the posted form or
             // view state.
-            if (!IsPostBack)
             {
                 if (System.Web.HttpContext.Current.User.Identity.IsAuthenticated)
                 {
